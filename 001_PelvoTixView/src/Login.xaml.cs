@@ -1,7 +1,6 @@
 using PelvoTix.ViewModel;
 using System;
 using System.Timers;
-using Rg.Plugins.Popup.Extensions;
 using System.Linq;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

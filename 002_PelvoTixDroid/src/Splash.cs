@@ -1,15 +1,9 @@
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
-using Android.Graphics;
 using Android.OS;
 using Android.Runtime;
-using Android.Util;
 using AndroidX.AppCompat.App;
-using AndroidX.Core.Content;
-using Java.Lang;
-using Plugin.CurrentActivity;
-using AndroidX.AppCompat.Widget;
 
 namespace PelvoTix.Droid
 {

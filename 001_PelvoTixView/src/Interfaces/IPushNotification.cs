@@ -1,0 +1,7 @@
+namespace PelvoTix.Interfaces
+{
+    public interface IPushNotification
+    {
+        string GetToken();
+    }
+}

@@ -17,6 +17,7 @@ namespace Xamarin.Forms
         {
             Console.WriteLine($"[alerta] {alerta.Title}: {alerta.Message} ({alerta.Cancel})");
             alerta.SetResult(false);
+            Dispositivo.Postar(() => Tela.Entrada(""));
         });
 
         public static void Init(Android.Content.Context activity, Android.OS.Bundle bundle)

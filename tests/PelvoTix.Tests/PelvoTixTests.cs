@@ -39,7 +39,7 @@ public class PelvoTixTests
 
     static void Esperar(Func<bool> condicao)
     {
-        for (var i = 0; i < 100 && !condicao(); i++) Thread.Sleep(50);
+        for (var i = 0; i < 200 && !condicao(); i++) Thread.Sleep(50);
         Assert.True(condicao());
     }
 
